@@ -43,7 +43,7 @@ public class Player : MonoBehaviour {
                 GetComponent<Rigidbody2D>().velocity = new Vector2(-xSpeed, tapForce);
             }
             animator.SetInteger("AnimState", 1);
-        } else if (GetComponent<Rigidbody2D>().velocity.y < -0.05){
+        } else if (isDead == false && GetComponent<Rigidbody2D>().velocity.y < -0.05){
             animator.SetInteger("AnimState", 0);
         }
     }

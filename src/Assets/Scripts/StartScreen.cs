@@ -20,6 +20,7 @@ public class StartScreen : MonoBehaviour {
             GameObject.Find ("Player").GetComponent<Animator> ().SetInteger("AnimState", 1);
             GameObject.Find ("Player").GetComponent<Player> ().GetComponent<Rigidbody2D> ().isKinematic = false; 
             GameObject.Find ("Player").GetComponent<Player> ().GetComponent<Rigidbody2D> ().velocity = new Vector2 (1.1f, 1.5f); 
+            enabled = false;
         }
 	}
 }
