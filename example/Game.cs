@@ -1,4 +1,4 @@
-// Plays the engine's part: lays out the scenes with the real scripts, then plays a frame a word.
+// Plays the engine's part: builds the scenes with the real scripts, then plays a frame a word.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -54,17 +54,10 @@ public class Texture2D : Object { public int width, height; }
 public record WaitForSeconds(float seconds);
 public record struct Bounds(Vector3 size);
 public record struct Rect(float x, float y, float width, float height);
-public record struct Vector2(float x, float y) {
-    public override string ToString() => $"({x:0.##}, {y:0.##})";
-}
-public record struct Vector3(float x, float y, float z = 0) {
-    public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
-}
+public record struct Vector2(float x, float y) { public override string ToString() => $"({x:0.##}, {y:0.##})"; }
+public record struct Vector3(float x, float y, float z = 0) { public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})"; }
 
-public static class Input {
-    public static int button = -1;
-    public static bool GetMouseButtonDown(int b) => b == button;
-}
+public static class Input { public static int button = -1; public static bool GetMouseButtonDown(int b) => b == button; }
 public static class Time { public static float time, timeScale = 1; }
 public static class Screen { public static int width = 480, height = 800; }
 public static class QualitySettings { public static int vSyncCount = 1; }
@@ -109,8 +102,7 @@ public static class Engine {
         foreach (var s in scripts) if (Turn(s) && s.started == (method != "Start")) { s.started = true; s.Call(method); }
     }
 
-    // One frame; hits delivers its physics messages.
-    public static void Frame(int button, Action hits) {
+    public static void Frame(int button, Action messages) {
         Input.button = button;
         float step = .25f * Time.timeScale;
         Time.time += step;
@@ -121,7 +113,7 @@ public static class Engine {
             b.transform.position.x += b.velocity.x * step;
             b.transform.position.y += b.velocity.y * step;
         }
-        hits?.Invoke();
+        messages?.Invoke();
         Each(on, "Update");
         foreach (var w in waits.Where(w => w.at <= Time.time).ToList()) { waits.Remove(w); Run(w.routine); }
         Each(on, "OnGUI");
