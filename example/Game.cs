@@ -79,7 +79,7 @@ public static class Game {
         var (player, score) = (Rider.GetComponent<Player>(), GameObject.Find("Score").GetComponent<Text>());
         return (GameObject.Find("StartScreen").GetComponent<Image>().enabled ? " start image," : "")
             + $" rider at {Rider.transform.position} facing {Rider.transform.localScale.x} velocity {Rider.GetComponent<Rigidbody2D>().velocity}"
-            + $" AnimState {Rider.GetComponent<Animator>().values["AnimState"]}" + (score.enabled ? $", score {score.text}" : "")
+            + $" AnimState {Rider.GetComponent<Animator>().values["AnimState"]}" + (score.enabled ? $", score {score.text}" : $", score {Score.score} hidden")
             + $", camera {GameObject.Find("Main Camera").transform.position}"
             + (player.gameOverMenu.enabled ? $", game over: score {player.scoreText.text} high score {player.hiScoreText.text}" : "");
     }

@@ -4,8 +4,6 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class Jobs {
     readonly StringWriter printed = new();
     public Jobs() {
@@ -20,7 +18,7 @@ public class Jobs {
     }
 
     [Theory]
-    [InlineData("click wait click", "t=0.5 start image, rider at (0, 0, 0)", "AnimState 0, camera (0, 1.1, -10)\n", "t=0.75 rider", "velocity (1.1, 1.5) AnimState 1, score 0,")]
+    [InlineData("click wait click", "t=0.5 start image, rider at (0, 0, 0)", "score 0 hidden, camera (0, 1.1, -10)\n", "t=0.75 rider", "velocity (1.1, 1.5) AnimState 1, score 0,")]
     [InlineData("click click click wait wait", "sound jetpack volume 0.5", "velocity (1.1, 2.5) AnimState 1", "AnimState 0")]
     [InlineData("click click deadly click wait wait", "sound dead volume 0.2", "t=1 rider at (0.28, -0.24, 0)",
         "AnimState 2, score 0, camera (0, 0.86, -10)\n", "sound menu volume 0.3", "game over: score 0 high score 0", "t=1.25")]
