@@ -81,8 +81,8 @@ public class Player : MonoBehaviour {
         AudioSource.PlayClipAtPoint(menuSound, transform.position, .3f);
 
         gameOverMenu.enabled = true;
-        scoreText.text = string.Empty + score;
-        hiScoreText.text = string.Empty + hiScore;
+        scoreText.text = score.ToString();
+        hiScoreText.text = hiScore.ToString();
         Time.timeScale = 0;
     }
 

@@ -23,6 +23,6 @@ public class Score : MonoBehaviour {
     }
 
 	void Update () {
-        scoreText.text = string.Empty + score;
+        scoreText.text = score.ToString();
 	}
 }
