@@ -22,7 +22,7 @@ public class Player : MonoBehaviour {
     int score = 0;
     int hiScore = 0;
 
-    int detectBounce = 1;
+    int direction = 1;
 
     void Start(){
         animator = GetComponent<Animator>();
@@ -36,10 +36,10 @@ public class Player : MonoBehaviour {
 
         if (Input.GetMouseButtonDown (0) && isDead == false) {
             AudioSource.PlayClipAtPoint(jetpackSound, transform.position, .5f);
-            if (detectBounce == 1) {
+            if (direction == 1) {
                 GetComponent<Rigidbody2D>().velocity = new Vector2(xSpeed, tapForce);
             }
-            else if (detectBounce == -1) {
+            else if (direction == -1) {
                 GetComponent<Rigidbody2D>().velocity = new Vector2(-xSpeed, tapForce);
             }
             animator.SetInteger("AnimState", 1);
@@ -94,14 +94,14 @@ public class Player : MonoBehaviour {
     void Bounce () {
         AudioSource.PlayClipAtPoint(bounceSound, transform.position, .1f);
         transform.localScale = new Vector3((transform.localScale.x == 1 ? -1 : 1), 1, 1);
-        if (detectBounce == 1) {
+        if (direction == 1) {
             GetComponent<Rigidbody2D>().velocity = new Vector2(-xSpeed, tapForce - 1f);
         }
 
-        else if (detectBounce == -1) {
+        else if (direction == -1) {
             GetComponent<Rigidbody2D>().velocity = new Vector2(xSpeed, tapForce - 1f);
         }
 
-        detectBounce = detectBounce * -1;
+        direction = direction * -1;
     }
 }
