@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-public class Jobs {
+public class GameTests {
     readonly StringWriter printed = new();
-    public Jobs() {
+    public GameTests() {
         Begin();
         File.Delete("highScore.pref");
         Console.SetOut(printed);
@@ -24,7 +24,7 @@ public class Jobs {
         "AnimState 2, score 0, camera (0, 0.86, -10)\n", "sound menu volume 0.3", "game over: score 0 high score 0", "t=1.25")]
     [InlineData("click click score score deadly wait wait retry click click score deadly wait wait", "score 2 high score 2", "load Game", "score 1 high score 2")]
     [InlineData("click click wait", "rider at (0.28, -0.24, 0)", "camera (0, 0.86, -10)")]
-    public void Job(string words, params string[] seen) {
+    public void Plays(string words, params string[] seen) {
         Play(words);
         Saw(seen);
     }
